@@ -209,6 +209,10 @@ public class ProjectSelector : MonoBehaviour
 
     public static void SetUpProject()
     {
+        ChangePackageApplovin();
+        ChangeAdmobAppId();
+        ChangePackageShare();
+        MoveConfig(instance.ProjectId.ToString());
     }
 
     /// <summary>
@@ -660,6 +664,18 @@ public class ProjectSelector : MonoBehaviour
     /// <param name="projectID"></param>
     static void LoadFirebaseJson(int projectID)
     {
+        string fileName = Application.dataPath + "/google-services.json";
+
+        string dataPath = GetPath() + projectID + "google-services.json";
+
+        try
+        {
+            File.Copy(dataPath, fileName, true);
+        }
+        catch (System.Exception e)
+        {
+            Debug.Log(e.Message);
+        }
     }
 
     /// <summary>

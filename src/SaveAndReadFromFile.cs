@@ -42,6 +42,8 @@ public class SaveAndReadFromFile : MonoBehaviour
     {
 
         string fileName = "level" + level + prefix + ".txt";
+
+        File.WriteAllText(path + fileName, json);
     }
 
 }

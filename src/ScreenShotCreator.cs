@@ -43,6 +43,8 @@ public class ScreenShotCreator : MonoBehaviour {
         {
             item.SetGraphicsSS();
         }
+
+        TextSetUp();
     }
 
     void TextSetUp()

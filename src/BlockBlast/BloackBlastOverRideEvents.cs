@@ -1,0 +1,9 @@
+namespace BlockBlast
+{
+    /// <summary>
+    /// the override events of this game type
+    /// </summary>
+    public class BloackBlastOverRideEvents : OverRideEvents
+    {
+    }
+}

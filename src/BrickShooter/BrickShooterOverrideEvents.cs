@@ -1,0 +1,9 @@
+namespace BrickShooter
+{
+    /// <summary>
+    /// the override events of this game type
+    /// </summary>
+    public class BrickShooterOverrideEvents : OverRideEvents
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace BubbleShooter
+{
+    /// <summary>
+    /// the override events of this game type
+    /// </summary>
+    public class BubbleShooterOverrideEvents : OverRideEvents
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MatchThreeTwo
+{
+    /// <summary>
+    /// the override events of this game type
+    /// </summary>
+    public class MatchThreeTwoOverRideEvents : OverRideEvents
+    {
+    }
+}
