@@ -102,11 +102,11 @@ public class ProjectSelector : MonoBehaviour
 
         Screen.sleepTimeout = -1;
 
-        AddOverideEventsByGameType();
-
         //game config load
         TextAsset configData = Resources.Load("config") as TextAsset;
         LoadDataInternal(configData.text);
+
+        AddOverideEventsByGameType();
 
         //Focus game config
         AddGameConfig();
@@ -191,6 +191,10 @@ public class ProjectSelector : MonoBehaviour
 
             case GameType.BubbleShooter:
                 this.gameObject.AddComponent<BubbleShooterGameConfig>();
+                break;
+
+            default:
+                this.gameObject.AddComponent<BaseGameConfig>();
                 break;
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +48,21 @@ public class BootTests : SceneTest
         ProjectSelector.instance.GetComponent<BaseGameConfig>().SetUpConfig();
 
         Assert.Equal(new[] { 5, 3, 1 }, Probe.started);
+    }
+
+    [Theory]
+    [InlineData(ProjectSelector.GameType.BlockBlast, typeof(BlockBlast.BloackBlastOverRideEvents), typeof(BaseGameConfig))]
+    [InlineData(ProjectSelector.GameType.MatchThreeTwo, typeof(MatchThreeTwo.MatchThreeTwoOverRideEvents), typeof(MathThreeTwoGameConfig))]
+    public void BootsTheConfigsGameType(ProjectSelector.GameType type, System.Type events, System.Type config)
+    {
+        var path = DataPath("Resources/config.txt");
+        File.WriteAllText(path, File.ReadAllText(path).Replace("\"CurrentGameType\":\"1\"", "\"CurrentGameType\":\"" + (int)type + "\""));
+
+        FirstScene.Load();
+
+        Assert.IsType(events, OverRideEvents.instance);
+        Assert.IsType(config, ProjectSelector.instance.GetComponent<BaseGameConfig>());
+        Assert.NotNull(GameObject.Find("Map"));
     }
 
     [Fact]
