@@ -393,7 +393,7 @@ public class ProjectSelector : MonoBehaviour
         foreach (FileInfo fi in source.GetFiles())
         {
 
-            if (!fi.Name.Contains(".meta"))
+            if (!ignore_unity_meta_file || !fi.Name.Contains(".meta"))
                 fi.CopyTo(Path.Combine(target.FullName, fi.Name), true);
         }
 
@@ -401,7 +401,7 @@ public class ProjectSelector : MonoBehaviour
         {
             DirectoryInfo nextTargetSubDir =
                 target.CreateSubdirectory(diSourceSubDir.Name);
-            CopyAll(diSourceSubDir, nextTargetSubDir);
+            CopyAll(diSourceSubDir, nextTargetSubDir, ignore_unity_meta_file);
         }
     }
 
@@ -595,10 +595,10 @@ public class ProjectSelector : MonoBehaviour
             {
                 StreamReader file = File.OpenText(GetPath() + GetFile(wantedLevel));
                 lsTextLine = file.ReadLine();
+                file.Close();
 
                 if (lsTextLine != null)
                 {
-                    file.Close();
                     return lsTextLine;
                 }
 
@@ -814,11 +814,10 @@ public class ProjectSelector : MonoBehaviour
                 {
                     StreamReader file = File.OpenText(GetPath() + GetFile(i));
                     string data = file.ReadLine();
+                    file.Close();
 
                     if (data != null)
                     {
-                        file.Close();
-
                         JSONClass json = JSON.Parse(data).AsObject;
 
                         //found
@@ -841,9 +840,9 @@ public class ProjectSelector : MonoBehaviour
             }
 
 
-            catch
+            catch (System.Exception e)
             {
-
+                Debug.Log(e.Message);
             }
         }
     }
