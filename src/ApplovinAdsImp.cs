@@ -5,13 +5,13 @@ public class ApplovinAdsImp : IAdsDataBase
 {
     #region Action delay
 
-    private Action actionA;
-    private float actionAtime;
-    private float actionAforceDelayTime;
+    private Action interRetry;
+    private float interRetryTime;
+    private float interRetryForceDelayTime;
 
-    private Action actionB;
-    private float actionBtime;
-    private float actionBforceDelayTime;
+    private Action rewardRetry;
+    private float rewardRetryTime;
+    private float rewardRetryForceDelayTime;
 
     #endregion
 
@@ -26,9 +26,7 @@ public class ApplovinAdsImp : IAdsDataBase
 
     private void CacheInter()
     {
-        var readyForInterstitialAd = AppLovin.HasPreloadedInterstitial();
-
-        if (readyForInterstitialAd)
+        if (AppLovin.HasPreloadedInterstitial())
         {
             return;
         }
@@ -38,9 +36,7 @@ public class ApplovinAdsImp : IAdsDataBase
 
     private void CacheReward()
     {
-        var readyForRewardedVideoad = AppLovin.IsIncentInterstitialReady();
-
-        if (readyForRewardedVideoad)
+        if (AppLovin.IsIncentInterstitialReady())
         {
             return;
         }
@@ -50,9 +46,7 @@ public class ApplovinAdsImp : IAdsDataBase
 
     public void ShowInterstitial()
     {
-        var readyForInterstitialAd = AppLovin.HasPreloadedInterstitial();
-
-        if (readyForInterstitialAd)
+        if (AppLovin.HasPreloadedInterstitial())
         {
             AppLovin.ShowInterstitial();
         }
@@ -60,9 +54,7 @@ public class ApplovinAdsImp : IAdsDataBase
 
     public void ShowRewardVideo()
     {
-        var readyForRewardedVideoad = AppLovin.IsIncentInterstitialReady();
-
-        if (readyForRewardedVideoad)
+        if (AppLovin.IsIncentInterstitialReady())
         {
             AppLovin.ShowRewardedInterstitial();
         }
@@ -72,18 +64,18 @@ public class ApplovinAdsImp : IAdsDataBase
     {
         // A failed load is retried 120 s after the most recent failure, and never within 5 s of
         // the previous retry of the same kind; clearing the action allows one retry per failure.
-        if (actionA != null && Time.time - actionAtime > 120 && Time.time - actionAforceDelayTime > 5)
+        if (interRetry != null && Time.time - interRetryTime > 120 && Time.time - interRetryForceDelayTime > 5)
         {
-            actionA();
-            actionA = null;
-            actionAforceDelayTime = Time.time;
+            interRetry();
+            interRetry = null;
+            interRetryForceDelayTime = Time.time;
         }
 
-        if (actionB != null && Time.time - actionBtime > 120 && Time.time - actionBforceDelayTime > 5)
+        if (rewardRetry != null && Time.time - rewardRetryTime > 120 && Time.time - rewardRetryForceDelayTime > 5)
         {
-            actionB();
-            actionB = null;
-            actionBforceDelayTime = Time.time;
+            rewardRetry();
+            rewardRetry = null;
+            rewardRetryForceDelayTime = Time.time;
         }
     }
 
@@ -100,8 +92,8 @@ public class ApplovinAdsImp : IAdsDataBase
         if (ev.Contains("LOADINTERFAILED"))
         {
             // A repeated failure before the retry resets the timer, so the 120 s wait restarts.
-            actionA = CacheInter;
-            actionAtime = Time.time;
+            interRetry = CacheInter;
+            interRetryTime = Time.time;
         }
 
         // A shown ad is used up once hidden, so the next one is loaded at once.
@@ -112,8 +104,8 @@ public class ApplovinAdsImp : IAdsDataBase
 
         if (ev.Contains("LOADREWARDEDFAILED"))
         {
-            actionB = CacheReward;
-            actionBtime = Time.time;
+            rewardRetry = CacheReward;
+            rewardRetryTime = Time.time;
         }
 
         if (ev.Contains("HIDDENREWARDED"))
