@@ -100,7 +100,7 @@ public class ProjectSelector : MonoBehaviour
 
         DontDestroyOnLoad(gameObject);
 
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         //game config load
         TextAsset configData = Resources.Load("config") as TextAsset;
