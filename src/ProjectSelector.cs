@@ -254,9 +254,9 @@ public class ProjectSelector : MonoBehaviour
             }
         }
 
-        string SetColor = before + instance.PackageIdAndroid + after;
+        string updatedManifest = before + instance.PackageIdAndroid + after;
 
-        File.WriteAllText(dataPath, SetColor);
+        File.WriteAllText(dataPath, updatedManifest);
     }
 
 
@@ -300,9 +300,9 @@ public class ProjectSelector : MonoBehaviour
         if (appId.Length < 2)
             appId = "ca-app-pub-3940256099942544~3347511713";
 
-        string SetColor = before + appId + after;
+        string updatedManifest = before + appId + after;
 
-        File.WriteAllText(dataPath, SetColor);
+        File.WriteAllText(dataPath, updatedManifest);
 
     }
 
@@ -342,9 +342,9 @@ public class ProjectSelector : MonoBehaviour
             }
         }
 
-        string SetColor = before + instance.PackageIdAndroid + after;
+        string updatedManifest = before + instance.PackageIdAndroid + after;
 
-        File.WriteAllText(dataPath, SetColor);
+        File.WriteAllText(dataPath, updatedManifest);
 
     }
 
@@ -356,7 +356,7 @@ public class ProjectSelector : MonoBehaviour
     {
         try
         {
-            string fileName2 = "config.txt";
+            string fileName = "config.txt";
 
             //from
             string from_Path = GetPath() + GetFile(System.Int32.Parse(projectId));
@@ -364,7 +364,7 @@ public class ProjectSelector : MonoBehaviour
             // to
             string path = string.Empty + Application.dataPath + "/Resources/";
 
-            string to_Path = path + fileName2;
+            string to_Path = path + fileName;
 
             File.Copy(from_Path, to_Path, true);
 
@@ -586,14 +586,14 @@ public class ProjectSelector : MonoBehaviour
         return id.ToString() + ".txt";
     }
 
-    public string ReadFile(int wantedLevel)
+    public string ReadFile(int projectID)
     {
         string lsTextLine = "null";
         try
         {
-            if (File.Exists(GetPath() + GetFile(wantedLevel)))
+            if (File.Exists(GetPath() + GetFile(projectID)))
             {
-                StreamReader file = File.OpenText(GetPath() + GetFile(wantedLevel));
+                StreamReader file = File.OpenText(GetPath() + GetFile(projectID));
                 lsTextLine = file.ReadLine();
                 file.Close();
 
@@ -606,7 +606,7 @@ public class ProjectSelector : MonoBehaviour
             }
             else
             {
-                Debug.Log("Could not Open the file: " + GetFile(wantedLevel) + " for reading.");
+                Debug.Log("Could not Open the file: " + GetFile(projectID) + " for reading.");
             }
             return lsTextLine;
         }
@@ -738,9 +738,9 @@ public class ProjectSelector : MonoBehaviour
     public static void RenameFiles()
     {
         int number = 83;
-        string Path = "/Users/devuser/Desktop/guis/bgs/ScriptFolder/";
+        string path = "/Users/devuser/Desktop/guis/bgs/ScriptFolder/";
 
-        string[] files = Directory.GetFiles(Path);
+        string[] files = Directory.GetFiles(path);
 
         for (int i = 0; i < files.Length; i++)
         {
@@ -755,7 +755,7 @@ public class ProjectSelector : MonoBehaviour
             {
                 string from = files[i];
 
-                string diffFile = Path + (number + i).ToString() + ".png";
+                string diffFile = path + (number + i).ToString() + ".png";
                 File.Move(from, diffFile);
             }
             catch (System.Exception e)
