@@ -227,7 +227,7 @@ public class ProjectSelector : MonoBehaviour
 
         string fileName = "AndroidManifest.xml";
 
-        string path = string.Empty + Application.dataPath + "/Plugins/Android/";
+        string path = Application.dataPath + "/Plugins/Android/";
 
         string dataPath = path + fileName;
 
@@ -268,7 +268,7 @@ public class ProjectSelector : MonoBehaviour
 
         string fileName = "AndroidManifest.xml";
 
-        string path = string.Empty + Application.dataPath + "/Plugins/Android/GoogleMobileAdsPlugin/";
+        string path = Application.dataPath + "/Plugins/Android/GoogleMobileAdsPlugin/";
 
         string dataPath = path + fileName;
 
@@ -314,7 +314,7 @@ public class ProjectSelector : MonoBehaviour
 
         string fileName = "AndroidManifest.xml";
 
-        string path = string.Empty + Application.dataPath + "/Plugins/Android/";
+        string path = Application.dataPath + "/Plugins/Android/";
 
         string dataPath = path + fileName;
 
@@ -359,10 +359,10 @@ public class ProjectSelector : MonoBehaviour
             string fileName = "config.txt";
 
             //from
-            string from_Path = GetPath() + GetFile(System.Int32.Parse(projectId));
+            string from_Path = GetPath() + GetFile(int.Parse(projectId));
 
             // to
-            string path = string.Empty + Application.dataPath + "/Resources/";
+            string path = Application.dataPath + "/Resources/";
 
             string to_Path = path + fileName;
 
@@ -438,17 +438,11 @@ public class ProjectSelector : MonoBehaviour
         {
             string fileName = sourceFileName + ".png";
 
-            string path = string.Empty + sourceFolderPath;
-
             string diffFile = destenationFilePath + ".png";
 
-            string diffPath = string.Empty;
+            string from_Path = sourceFolderPath + fileName;
 
-            string from_Path = path + fileName;
-
-            string to_Path = diffPath + diffFile;
-
-            File.Copy(from_Path, to_Path, true);
+            File.Copy(from_Path, diffFile, true);
 
             return true;
 
@@ -469,37 +463,37 @@ public class ProjectSelector : MonoBehaviour
         JSONClass json = new JSONClass();
 
         json.Add("ProjectId", instance.ProjectId.ToString());
-        json.Add("BottomBarID", instance.BottomBarID.ToString());
-        json.Add("GuiId", instance.GuiId.ToString());
-        json.Add("TopBarID", instance.TopBarID.ToString());
-        json.Add("BubblesId", instance.BubblesId.ToString());
-        json.Add("BackgroundId", instance.BackgroundId.ToString());
-        json.Add("MusicID", instance.MusicID.ToString());
+        json.Add("BottomBarID", instance.BottomBarID);
+        json.Add("GuiId", instance.GuiId);
+        json.Add("TopBarID", instance.TopBarID);
+        json.Add("BubblesId", instance.BubblesId);
+        json.Add("BackgroundId", instance.BackgroundId);
+        json.Add("MusicID", instance.MusicID);
         json.Add("GiftsCount", instance.GiftsCount.ToString());
-        json.Add("ProductName", instance.ProductName.ToString());
-        json.Add("PackageIdAndroid", instance.PackageIdAndroid.ToString());
-        json.Add("ChartboostId", instance.ChartboostId.ToString());
-        json.Add("ChartboostSecret", instance.ChartboostSecret.ToString());
+        json.Add("ProductName", instance.ProductName);
+        json.Add("PackageIdAndroid", instance.PackageIdAndroid);
+        json.Add("ChartboostId", instance.ChartboostId);
+        json.Add("ChartboostSecret", instance.ChartboostSecret);
         json.Add("VersionCode", instance.VersionCode.ToString());
         json.Add("GameAcount", ((int)instance.GameAcount).ToString());
         json.Add("CurrentGameType", ((int)instance.CurrentGameType).ToString());
 
-        json.Add("ItemsId", instance.ItemsId.ToString());
-        json.Add("LevelsMapId", instance.LevelsMapId.ToString());
+        json.Add("ItemsId", instance.ItemsId);
+        json.Add("LevelsMapId", instance.LevelsMapId);
         json.Add("MaxLevels", instance.MaxLevels.ToString());
         json.Add("LevelsSetId", instance.LevelsSetId.ToString());
-        json.Add("EnableRetantion", (instance.EnableRetantion ? "1" : "0").ToString());
-        json.Add("EnableFirebase", (instance.EnableFirebase ? "1" : "0").ToString());
-        json.Add("EnableNoMovesVideo", (instance.EnableNoMovesVideo ? "1" : "0").ToString());
-        json.Add("FrontsId", instance.FrontsId.ToString());
-        json.Add("ReplaceableItemsId", instance.ReplaceableItemsId.ToString());
+        json.Add("EnableRetantion", instance.EnableRetantion ? "1" : "0");
+        json.Add("EnableFirebase", instance.EnableFirebase ? "1" : "0");
+        json.Add("EnableNoMovesVideo", instance.EnableNoMovesVideo ? "1" : "0");
+        json.Add("FrontsId", instance.FrontsId);
+        json.Add("ReplaceableItemsId", instance.ReplaceableItemsId);
 
-        json.Add("AdmobAppID", instance.AdmobAppID.ToString());
-        json.Add("AdmobBanner", instance.AdmobBanner.ToString());
-        json.Add("AdmobInterstital", instance.AdmobInterstital.ToString());
-        json.Add("AdmobReward", instance.AdmobReward.ToString());
+        json.Add("AdmobAppID", instance.AdmobAppID);
+        json.Add("AdmobBanner", instance.AdmobBanner);
+        json.Add("AdmobInterstital", instance.AdmobInterstital);
+        json.Add("AdmobReward", instance.AdmobReward);
 
-        json.Add("GMServices", instance.GMServices.ToString());
+        json.Add("GMServices", instance.GMServices);
 
         instance.WritingToFile(instance.ProjectId, json.ToString());
 
@@ -551,16 +545,16 @@ public class ProjectSelector : MonoBehaviour
         instance.ChartboostId = json["ChartboostId"].Value;
         instance.ChartboostSecret = json["ChartboostSecret"].Value;
         instance.VersionCode = int.Parse(json["VersionCode"].Value);
-        instance.GameAcount = (Acc)System.Int32.Parse(json["GameAcount"].Value);
+        instance.GameAcount = (Acc)int.Parse(json["GameAcount"].Value);
         instance.CurrentGameType = (GameType)int.Parse(json["CurrentGameType"].Value);
         instance.ItemsId = json["ItemsId"].Value;
         instance.LevelsMapId = json["LevelsMapId"].Value;
         instance.MaxLevels = int.Parse(json["MaxLevels"].Value);
         instance.LevelsSetId = string.IsNullOrEmpty(json["LevelsSetId"].Value) ? 1 : int.Parse(json["LevelsSetId"].Value);
         instance.GuiId = json["GuiId"].Value;
-        instance.EnableRetantion = json["EnableRetantion"].Value == "1" ? true : false;
-        instance.EnableFirebase = json["EnableFirebase"].Value == "1" ? true : false;
-        instance.EnableNoMovesVideo = json["EnableNoMovesVideo"].Value == "1" ? true : false;
+        instance.EnableRetantion = json["EnableRetantion"].Value == "1";
+        instance.EnableFirebase = json["EnableFirebase"].Value == "1";
+        instance.EnableNoMovesVideo = json["EnableNoMovesVideo"].Value == "1";
         instance.FrontsId = json["FrontsId"].Value;
         instance.ReplaceableItemsId = json["ReplaceableItemsId"].Value;
 
@@ -688,8 +682,6 @@ public class ProjectSelector : MonoBehaviour
     /// </summary>
     static void ExplodeAAR()
     {
-        string authorityFirebase = instance.PackageIdAndroid + string.Empty;
-
         ExplodeAARSpecific(instance.PackageIdAndroid + ".firebaseinitprovider", "com.google.firebase.firebase-common-16.0.3.aar");
 
         ExplodeAARSpecific(instance.PackageIdAndroid + ".mobileadsinitprovider", "com.google.android.gms.play-services-ads-lite-17.0.0.aar");
