@@ -142,13 +142,13 @@ public class PiggyBankPanel : MonoBehaviour , IManageStart
         System.Action onReward = () =>
         {
             //get diamonds from player prefs
-            int getDiamonds = PlayerPrefs.GetInt("cur");
+            int diamonds = PlayerPrefs.GetInt("cur");
 
             //add diamonds
-            getDiamonds += GetCoins();
+            diamonds += GetCoins();
 
             //save player prefs
-            PlayerPrefs.SetInt("cur", getDiamonds);
+            PlayerPrefs.SetInt("cur", diamonds);
 
             //update ui
             Hide();
