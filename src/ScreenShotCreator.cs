@@ -36,10 +36,10 @@ public class ScreenShotCreator : MonoBehaviour {
             item.SetGraphicsSS();
         }
 
-        //match three a
-        var itemsA = SetsParent.GetComponentsInChildren<MatchThreeTwo.Tile>(true);
+        //match three two
+        var matchThreeTwoItems = SetsParent.GetComponentsInChildren<MatchThreeTwo.Tile>(true);
 
-        foreach (var item in itemsA)
+        foreach (var item in matchThreeTwoItems)
         {
             item.SetGraphicsSS();
         }
@@ -71,15 +71,15 @@ public class ScreenShotCreator : MonoBehaviour {
         // Child 0 is the colour template and is hidden. Every other child needs at least two
         // SpriteRenderers, or the indexing below throws.
         TextsParent.GetChild(0).gameObject.SetActive(false);
-        var SpriteRendererToCopy = TextsParent.GetChild(0).GetComponentsInChildren<SpriteRenderer>(true);
+        var spriteRenderersToCopy = TextsParent.GetChild(0).GetComponentsInChildren<SpriteRenderer>(true);
         for (int i = 1; i < TextsParent.childCount; i++)
         {
             var child = TextsParent.GetChild(i);
 
-            var SpriteRenderer = child.GetComponentsInChildren<SpriteRenderer>(true);
+            var spriteRenderers = child.GetComponentsInChildren<SpriteRenderer>(true);
 
-            SpriteRenderer[0].color = SpriteRendererToCopy[0].color;
-            SpriteRenderer[1].color = SpriteRendererToCopy[1].color;
+            spriteRenderers[0].color = spriteRenderersToCopy[0].color;
+            spriteRenderers[1].color = spriteRenderersToCopy[1].color;
         }
     }
 }
